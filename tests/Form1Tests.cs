@@ -16,7 +16,7 @@ namespace LV3319.Tests
             using (var form = new Form1())
             {
                 form.Show();
-                Assert.Equal("00-00-00-00-62-62-40-40-80-80-80-80-00-00-00-00-00-00-62-62-00-00-00-00-00-00-00-00-00", Find<TextBox>(form).Text);
+                Assert.Equal(SaveDataTests.Defaults, Find<TextBox>(form).Text);
                 var shown = Assert.IsType<SAVE_DATA>(Find<PropertyGrid>(form).SelectedObject);
                 Assert.Equal(80, shown.Volume_Control_L);
             }

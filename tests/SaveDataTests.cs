@@ -7,7 +7,7 @@ namespace LV3319.Tests
     public class SaveDataTests
     {
         // Worked out by hand from the tables in EDIT.cs.
-        const string Defaults = "00-00-00-00-62-62-40-40-80-80-80-80-00-00-00-00-00-00-62-62-00-00-00-00-00-00-00-00-00";
+        internal const string Defaults = "00-00-00-00-62-62-40-40-80-80-80-80-00-00-00-00-00-00-62-62-00-00-00-00-00-00-00-00-00";
 
         static string Hex(SAVE_DATA d) { return BitConverter.ToString(d.GetByteData); }
 
