@@ -88,6 +88,8 @@ namespace LV3319
                                              98, 226, 18, 146, 82, 210, 50, 178,114,242, 10           };
         //Bass/Mid/Trebleの周波数切り替え用
         private ushort[] bit2_Arrangement = { 0, 2, 1, 3 };
+        //Tone Pathの切り替え用（0-3はbit2_Arrangementと同じ、4-5はbit6も使う）
+        private ushort[] TonePath_Arrangement = { 0, 2, 1, 3, 4, 6 };
         //Bass/Mid/Trebleのゲイン調整用
         private ushort[] Gain_Arrangement = {44,204,76,140,12,244,116,180,52,212,84,148,20,228,100,164,36,196,68,132,0,128, 64,192,32,160,96,224, 16,144,80,208,48,176,112,240, 8,136, 72, 200,40 };
 
@@ -189,8 +191,8 @@ namespace LV3319
                 // FaderRear in bits 1-0. bit2_Arrangement has only 4 entries, so any selector of 4
                 // or more throws.
                 str[24] = (byte)(GeneralInput * 128 + FaderFront_L * 64 + FaderFront_R * 32 + bit2_Arrangement[GeneralInputSelect] * 8 + OutLevel * 4 + bit2_Arrangement[FaderRear]);
-                // TonePath goes through bit2_Arrangement, so only values 0-3 are accepted here.
-                str[25] = (byte)(Laudness * 128 + bit2_Arrangement[TonePath] * 16 + Ext_L * 8 + Ext_R * 4);
+                // TonePath goes through TonePath_Arrangement, so only values 0-5 are accepted here.
+                str[25] = (byte)(Laudness * 128 + TonePath_Arrangement[TonePath] * 16 + Ext_L * 8 + Ext_R * 4);
                 str[26] = (byte)(ZeroCross * 128 + bit2_Arrangement[ZeroCrossDetection_L] * 32 + bit2_Arrangement[ZeroCrossDetection_R] * 8);
                 // MuteTime goes into bits 3-2 and SoftStepTime into bits 1-0. The one-bit flags
                 // fill bits 7-4.
@@ -226,7 +228,7 @@ namespace LV3319
                 str[22] = (byte)Basic_Arrangement[FaderLF];
                 str[23] = (byte)Basic_Arrangement[FaderLR];
                 str[24] = (byte)(GeneralInput * 128 + FaderFront_L * 64 + FaderFront_L * 32 + bit2_Arrangement[GeneralInputSelect] * 8 + OutLevel * 4 + bit2_Arrangement[FaderRear]);
-                str[25] = (byte)(Laudness * 128 + bit2_Arrangement[TonePath] * 16 + Ext_L * 8 + Ext_L * 4);
+                str[25] = (byte)(Laudness * 128 + TonePath_Arrangement[TonePath] * 16 + Ext_L * 8 + Ext_L * 4);
                 str[26] = (byte)(ZeroCross * 128 + bit2_Arrangement[ZeroCrossDetection_L] * 32 + bit2_Arrangement[ZeroCrossDetection_L] * 8);
                 str[27] = (byte)(SoftMute * 128 + Mute * 64 + SoftStep * 32 + Testing * 16 + bit2_Arrangement[MuteTime] * 4 + bit2_Arrangement[SoftStepTime]);
                 str[28] = (byte)0;

@@ -41,6 +41,17 @@ namespace LV3319.Tests
         }
 
         [Fact]
+        public void TonePathTakesItsValuesFourAndFive()
+        {
+            var d = new SAVE_DATA();
+            d.TonePathCircuit = 4;
+            Assert.Equal(0x40, d.GetByteData[25]);
+            d.LRSync_Flg = 0;
+            d.TonePathCircuit = 5;
+            Assert.Equal(0x60, d.GetByteData[25]);
+        }
+
+        [Fact]
         public void SettingBeyondItsTableThrows()
         {
             var d = new SAVE_DATA();
