@@ -197,7 +197,7 @@ namespace LV3319
                 // MuteTime goes into bits 3-2 and SoftStepTime into bits 1-0. The one-bit flags
                 // fill bits 7-4.
                 str[27] = (byte)(SoftMute * 128 + Mute * 64 + SoftStep * 32 + Testing * 16 + bit2_Arrangement[MuteTime] * 4 + bit2_Arrangement[SoftStepTime]);
-                str[28] = (byte)0;
+                str[28] = 0;
 
             }
             else if (LR_Sync == 1)
@@ -231,7 +231,7 @@ namespace LV3319
                 str[25] = (byte)(Laudness * 128 + TonePath_Arrangement[TonePath] * 16 + Ext_L * 8 + Ext_L * 4);
                 str[26] = (byte)(ZeroCross * 128 + bit2_Arrangement[ZeroCrossDetection_L] * 32 + bit2_Arrangement[ZeroCrossDetection_L] * 8);
                 str[27] = (byte)(SoftMute * 128 + Mute * 64 + SoftStep * 32 + Testing * 16 + bit2_Arrangement[MuteTime] * 4 + bit2_Arrangement[SoftStepTime]);
-                str[28] = (byte)0;
+                str[28] = 0;
             
             }
 
