@@ -10,7 +10,7 @@ namespace LV3319
     [Serializable()]
     public class SAVE_DATA
     {
-        private UInt16 LR_Sync;           //0:東端子 1:合端子
+        private UInt16 LR_Sync;           //0:LR個別 1:LR連動
         private UInt16 InputSelector1;    //0-7
         private UInt16 InputSelector2;    //0-7
         private UInt16 InputGain_L;       //0-30dB,0.5ステップ。６９ステップ
@@ -517,7 +517,7 @@ namespace LV3319
         // インスタンスをディープコピーし、コピーしたインスタンスを返す
         public static T Clone<T>(T target)
         {
-            // ディープコピーしたインぷたんスを格納する変数
+            // ディープコピーしたインスタンスを格納する変数
             Object result = null;
 
 
